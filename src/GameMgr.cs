@@ -164,8 +164,8 @@ public class GameMgr {
         SetManager.Instance.mirrorList.Add(lineCarControl.backCamera);
         SetManager.Instance.SetUseMirrors(SetManager.Instance.UseMirrors);
 
-        // This order fixes the camera index used by SetManager.CameraType and SetCarBodyRotate: 0
-        // to 2 have tilt cases, index 3 falls to default and keeps the previous tilt.
+        // This order fixes the camera index used by SetManager.CameraType and SetCarBodyRotate, which
+        // has a tilt case for each of 0 to 3.
         cameraParent = new List<Transform>();
 
         cameraParent.Add(lineCarControl.cameraFollow1);
@@ -498,12 +498,14 @@ public class GameMgr {
             {
                 lineCarControl.flame.SetActive(false);
             }
-            // The 20 is taken back only while Fuel is above zero at release.
-            if (lineCarControl.Fuel > 0)
+            // The 20 is taken back whenever the press added it, even if the tank ran dry since.
+            if (useFull)
             {
                 lineCarControl.MaxSpeed -= 20;
             }
         }        
+        // GameUpdate burns fuel while this is set.
+        useFull = lineCarControl.useFull;
     }
 
     /// <summary>
@@ -602,7 +604,7 @@ public class GameMgr {
                     lineCarControl.bodyRotationZ = 4;
                 }
                 break;
-            case 4:
+            case 3:
                 lineCarControl.bodyRotationY = 4;
                 lineCarControl.bodyRotationX = 2;
                 if (lineCarControl.isMoto)

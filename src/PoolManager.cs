@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Pool of the cards that Prop maps put on the road.
+/// </summary>
+public class PoolManager : MonoBehaviour
+{
+    public static PoolManager Instance;
+
+    public GameObject prop;
+    public int propCount = 10;
+    public List<Prop> propList = new List<Prop>();
+
+    private void Awake()
+    {
+        Instance = this;
+    }
+
+    public void InitAllPool()
+    {
+        for (int i = 0; i < propCount; i++)
+        {
+            propList.Add(Instantiate(prop).GetComponent<Prop>());
+        }
+    }
+}

@@ -1,0 +1,12 @@
+/// <summary>
+/// Resource manager; nothing is loaded through it yet.
+/// </summary>
+public class ResManager
+{
+    public static ResManager Instance;
+
+    public ResManager()
+    {
+        Instance = this;
+    }
+}

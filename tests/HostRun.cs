@@ -1,0 +1,67 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+
+/// <summary>
+/// Runs the built host as a child process, as a player starts it, with a data folder of its own and
+/// a fixed traffic seed, and returns what it printed.
+/// </summary>
+static class HostRun
+{
+    public static string NewDataDir()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        return dir;
+    }
+
+    public static string Run(string commands, string dataDir = null, int seed = 1)
+    {
+        ProcessStartInfo start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Host.dll"))
+        {
+            RedirectStandardInput = true,
+            RedirectStandardOutput = true,
+            UseShellExecute = false,
+        };
+        start.Environment["GAME_DATA_DIR"] = dataDir ?? NewDataDir();
+        start.Environment["UNITY_RANDOM_SEED"] = seed.ToString();
+        using (Process p = Process.Start(start))
+        {
+            p.StandardInput.Write(commands.Replace(";", "\n") + "\n");
+            p.StandardInput.Close();
+            string output = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return output;
+        }
+    }
+}
+
+static class Screens
+{
+    /// <summary>
+    /// What each show printed, in order.
+    /// </summary>
+    public static string[] Of(string output)
+    {
+        string[] parts = output.Split("> show\n");
+        string[] shows = new string[parts.Length - 1];
+        for (int i = 1; i < parts.Length; i++)
+        {
+            int end = parts[i].IndexOf("\n> ");
+            shows[i - 1] = end < 0 ? parts[i] : parts[i].Substring(0, end + 1);
+        }
+        return shows;
+    }
+
+    /// <summary>
+    /// The line of a shown widget, e.g. Line(screen, "txtTime") is "  txtTime \"60\"".
+    /// </summary>
+    public static string Line(string screen, string name)
+    {
+        foreach (string line in screen.Split('\n'))
+        {
+            if (line.StartsWith("  " + name + " ")) return line.Trim();
+        }
+        return null;
+    }
+}
