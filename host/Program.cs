@@ -144,7 +144,7 @@ static class Program
         LineCarControl car = GameMgr.Instance == null ? null : GameMgr.Instance.lineCarControl;
         if (car == null) return;
         Vector3 p = car.transform.position;
-        int camera = GameMgr.Instance.cameraParent == null ? -1 : GameMgr.Instance.cameraParent.IndexOf(car.cameraContnier.parent);
+        int camera = GameMgr.Instance.cameraParent == null ? -1 : GameMgr.Instance.cameraParent.IndexOf(GameMgr.Instance.tran);
         Console.WriteLine(string.Format(CultureInfo.InvariantCulture,
             "road: car x={0:0.0} z={1:0.0} speed={2:0} view={3} lights={4} mirror={5} tilt={6:0.#}/{7:0.#}/{8:0.#}",
             p.x, p.z, car.CurrentSpeed, camera, OnOff(car.carLight.activeSelf), OnOff(car.backCamera.enabled),

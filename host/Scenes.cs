@@ -110,11 +110,12 @@ static class Scenes
     public static void Race()
     {
         Context();
+        // Input moves the car before GamePlay reads it in the same frame.
+        Obj("InputSystem").AddComponent<InputSystem>();
         GamePlay gamePlay = Obj("GamePlay").AddComponent<GamePlay>();
         gamePlay.CameraFollow3 = Obj("CameraFollow3").transform;
         gamePlay.follow = new Vector3(0, 8, 14);
         gamePlay.countDown = Source(Obj("countDown"), MusicName.ClockTicking);
-        Obj("InputSystem").AddComponent<InputSystem>();
         Obj("SpawnParent").AddComponent<SpawnParent>();
 
         GameObject aiCar = Obj("CarAI", null, false);

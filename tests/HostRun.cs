@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
+using System.Text.RegularExpressions;
 
 /// <summary>
 /// Runs the built host as a child process, as a player starts it, with a data folder of its own and
@@ -15,7 +17,17 @@ static class HostRun
         return dir;
     }
 
-    public static string Run(string commands, string dataDir = null, int seed = 1)
+    /// <summary>
+    /// A data folder whose saved preferences hold the given "KEY=value" lines.
+    /// </summary>
+    public static string DataDir(params string[] prefs)
+    {
+        string dir = NewDataDir();
+        File.WriteAllLines(Path.Combine(dir, "PlayerPrefs.txt"), prefs);
+        return dir;
+    }
+
+    public static string Run(string commands, string dataDir = null, int seed = 2)
     {
         ProcessStartInfo start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Host.dll"))
         {
@@ -63,5 +75,22 @@ static class Screens
             if (line.StartsWith("  " + name + " ")) return line.Trim();
         }
         return null;
+    }
+
+    /// <summary>
+    /// The number in a shown text, e.g. Number(screen, "txtTime") is 60.
+    /// </summary>
+    public static float Number(string screen, string name)
+    {
+        return float.Parse(Line(screen, name).Split('"')[1].Replace("KM", "").Replace("SEC", ""), CultureInfo.InvariantCulture);
+    }
+
+    /// <summary>
+    /// A value of the road line, e.g. Road(screen, "z") is the car's z.
+    /// </summary>
+    public static float Road(string screen, string key)
+    {
+        Match m = Regex.Match(screen, "road: .*\\b" + key + "=([-0-9.]+)");
+        return float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture);
     }
 }
