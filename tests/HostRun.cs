@@ -35,7 +35,8 @@ static class HostRun
             RedirectStandardOutput = true,
             UseShellExecute = false,
         };
-        start.Environment["GAME_DATA_DIR"] = dataDir ?? NewDataDir();
+        string dir = dataDir ?? NewDataDir();
+        start.Environment["GAME_DATA_DIR"] = dir;
         start.Environment["UNITY_RANDOM_SEED"] = seed.ToString();
         using (Process p = Process.Start(start))
         {
@@ -43,6 +44,7 @@ static class HostRun
             p.StandardInput.Close();
             string output = p.StandardOutput.ReadToEnd();
             p.WaitForExit();
+            if (dataDir == null) Directory.Delete(dir, true);
             return output;
         }
     }
