@@ -12,6 +12,7 @@ public class CarAI : MonoBehaviour
     /// </summary>
     public float behind = 10;
 
+    #region UnityMethod
     private void Update()
     {
         if (State)
@@ -23,4 +24,5 @@ public class CarAI : MonoBehaviour
             PoolW.Instance.HideAICar(gameObject);
         }
     }
+    #endregion
 }

@@ -10,10 +10,12 @@ public class ChangeScale : MonoBehaviour
     public float speed = 4;
     private float time;
 
+    #region UnityMethod
     private void Update()
     {
         time += Time.deltaTime;
         float s = 1 + amount * (float)Math.Abs(Math.Sin(time * speed));
         transform.localScale = new Vector3(s, s, s);
     }
+    #endregion
 }

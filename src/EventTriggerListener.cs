@@ -11,6 +11,7 @@ public class EventTriggerListener : EventTrigger
     public VoidDelegate onDown;
     public VoidDelegate onUp;
 
+    #region Method
     /// <summary>
     /// The object's listener, added on first use.
     /// </summary>
@@ -38,4 +39,5 @@ public class EventTriggerListener : EventTrigger
     {
         if (onUp != null) onUp(gameObject);
     }
+    #endregion
 }

@@ -13,6 +13,7 @@ public class InputSystem : MonoBehaviour
     public bool throttle;
     public bool brake;
 
+    #region UnityMethod
     private void Awake()
     {
         inputSystem = this;
@@ -22,4 +23,5 @@ public class InputSystem : MonoBehaviour
     {
         lineCarControl.Move(throttle, brake, (right ? 1 : 0) - (left ? 1 : 0));
     }
+    #endregion
 }

@@ -7,8 +7,10 @@ public class LineCarAudio : MonoBehaviour
 {
     public AudioSource source;
 
+    #region UnityMethod
     private void Start()
     {
         source.Play();
     }
+    #endregion
 }

@@ -8,9 +8,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
     #region UnityMethod
     private void Start()
     {
-        UpdateSettings();
-        view.dropCamera.SetValueWithoutNotify(SetManager.Instance.CameraType);
-        view.dropControl.SetValueWithoutNotify(SetManager.Instance.ControlType);
+        ShowSettings(view.dropCamera, view.dropControl);
     }
     #endregion
 

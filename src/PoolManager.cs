@@ -12,11 +12,14 @@ public class PoolManager : MonoBehaviour
     public int propCount = 10;
     public List<Prop> propList = new List<Prop>();
 
+    #region UnityMethod
     private void Awake()
     {
         Instance = this;
     }
+    #endregion
 
+    #region Method
     public void InitAllPool()
     {
         for (int i = 0; i < propCount; i++)
@@ -24,4 +27,5 @@ public class PoolManager : MonoBehaviour
             propList.Add(Instantiate(prop).GetComponent<Prop>());
         }
     }
+    #endregion
 }

@@ -12,11 +12,14 @@ public class PoolW : MonoBehaviour
     public List<CarAI> caraiActive = new List<CarAI>();
     public List<CarAI> caraiNoActive = new List<CarAI>();
 
+    #region UnityMethod
     private void Awake()
     {
         Instance = this;
     }
+    #endregion
 
+    #region Method
     public void Init()
     {
         for (int i = 0; i < GameMgr.Instance.aiNum; i++)
@@ -35,4 +38,5 @@ public class PoolW : MonoBehaviour
             caraiNoActive.Add(car);
         }
     }
+    #endregion
 }

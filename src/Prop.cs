@@ -11,6 +11,7 @@ public class Prop : MonoBehaviour
     public int type;
     public float behind = 10;
 
+    #region UnityMethod
     private void Update()
     {
         if (transform.position.z < GameMgr.Instance.lineCarControl.transform.position.z - behind)
@@ -42,4 +43,5 @@ public class Prop : MonoBehaviour
         ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.GetProp(type);
         GameMgr.Instance.CheckPass();
     }
+    #endregion
 }

@@ -6,9 +6,7 @@ public class SetViewPresenter : ViewPresenterMono<SetViewPresenter, SetView>
     #region UnityMethod
     private void Start()
     {
-        UpdateSettings();
-        view.dropCamera.SetValueWithoutNotify(SetManager.Instance.CameraType);
-        view.dropControl.SetValueWithoutNotify(SetManager.Instance.ControlType);
+        ShowSettings(view.dropCamera, view.dropControl);
     }
     #endregion
 

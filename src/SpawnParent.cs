@@ -16,11 +16,14 @@ public class SpawnParent : MonoBehaviour
     public float carGap = 25;
     public float propGap = 40;
 
+    #region UnityMethod
     private void Awake()
     {
         GameMgr.Instance.spawnParent = this;
     }
+    #endregion
 
+    #region Method
     private Vector3 RandomLane()
     {
         return new Vector3(lanes[Random.Range(0, lanes.Length)], transform.position.y, transform.position.z);
@@ -66,4 +69,5 @@ public class SpawnParent : MonoBehaviour
         free.transform.position = RandomLane();
         free.gameObject.SetActive(true);
     }
+    #endregion
 }

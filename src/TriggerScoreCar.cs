@@ -6,6 +6,7 @@ using UnityEngine;
 /// </summary>
 public class TriggerScoreCar : MonoBehaviour
 {
+    #region UnityMethod
     private void Awake()
     {
         GameMgr.Instance.triggerScoreCar = gameObject;
@@ -18,4 +19,5 @@ public class TriggerScoreCar : MonoBehaviour
             GameMgr.Instance.ShowPass(other.transform.position.x);
         }
     }
+    #endregion
 }

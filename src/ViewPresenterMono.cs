@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// Base of every presenter: sits beside its view, which adds it, and is reached through the static
@@ -74,10 +75,20 @@ public class ViewPresenterMono<TPresenter, TView> : MonoBehaviour
     }
 
     /// <summary>
-    /// Settings panels show the saved settings here.
+    /// Settings panels show the saved switches here.
     /// </summary>
     protected virtual void UpdateSettings()
     {
+    }
+
+    /// <summary>
+    /// A settings panel shows every saved setting.
+    /// </summary>
+    protected void ShowSettings(Dropdown dropCamera, Dropdown dropControl)
+    {
+        UpdateSettings();
+        dropCamera.SetValueWithoutNotify(SetManager.Instance.CameraType);
+        dropControl.SetValueWithoutNotify(SetManager.Instance.ControlType);
     }
 
     protected static string OnOff(bool b)
