@@ -116,6 +116,7 @@ static class Scenes
         gamePlay.CameraFollow3 = Obj("CameraFollow3").transform;
         gamePlay.follow = new Vector3(0, 8, 14);
         gamePlay.countDown = Source(Obj("countDown"), MusicName.ClockTicking);
+        gamePlay.countDown.playOnAwake = false;
         Obj("SpawnParent").AddComponent<SpawnParent>();
 
         GameObject aiCar = Obj("CarAI", null, false);

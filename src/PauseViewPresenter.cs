@@ -5,21 +5,17 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseView>
 {
-    #region UnityMethod
-    private void Start()
-    {
-        ShowSettings(view.dropCamera, view.dropControl);
-    }
-    #endregion
-
     #region Method
     /// <summary>
-    /// Shows the run so far: the score it would earn now (a tenth of the distance, as the results
-    /// count it), the distance in km, overtakes and seconds at high speed.
+    /// Shows the settings, with the camera view in use, and the run so far: the score it would earn
+    /// now (a tenth of the distance, as the results count it), the distance in km, overtakes and
+    /// seconds at high speed.
     /// </summary>
     public override void ShowPanel()
     {
         base.ShowPanel();
+        ShowSettings(view.dropCamera, view.dropControl);
+        view.dropCamera.SetValueWithoutNotify(GameMgr.Instance.currentCameraParentIndex);
         GameMgr gm = GameMgr.Instance;
         view.UpdatePauseInfo((int)(gm.distance * 0.1f), gm.distance / 1000, gm.miss, gm.highSpeedAll);
     }

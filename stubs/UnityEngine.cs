@@ -166,7 +166,20 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        public bool enabled = true;
+        bool isEnabled = true;
+
+        public bool enabled
+        {
+            get { return isEnabled; }
+            set
+            {
+                if (isEnabled == value) return;
+                isEnabled = value;
+                OnEnabledChanged();
+            }
+        }
+
+        internal virtual void OnEnabledChanged() { }
     }
 
     public class MonoBehaviour : Behaviour
@@ -174,6 +187,11 @@ namespace UnityEngine
         internal bool awoken, started;
 
         internal bool Live { get { return !destroyed && awoken && enabled && gameObject.activeInHierarchy; } }
+
+        internal override void OnEnabledChanged()
+        {
+            if (awoken && gameObject.activeInHierarchy) Engine.Send(this, enabled ? "OnEnable" : "OnDisable");
+        }
 
         /// <summary>Calls the parameterless method of that name after the given scaled seconds.</summary>
         public void Invoke(string methodName, float time) { Engine.Schedule(this, time, methodName, null); }

@@ -135,6 +135,14 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public bool isPlaying;
+        public bool playOnAwake = true;
+
+        /// <summary>A disabled source stops; enabled again, it plays if it plays on awake.</summary>
+        internal override void OnEnabledChanged()
+        {
+            if (!enabled) Stop();
+            else if (playOnAwake) Play();
+        }
 
         public void Play()
         {
