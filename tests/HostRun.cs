@@ -84,7 +84,7 @@ static class Screens
     /// </summary>
     public static float Number(string screen, string name)
     {
-        return float.Parse(Line(screen, name).Split('"')[1].Replace("KM", "").Replace("SEC", ""), CultureInfo.InvariantCulture);
+        return float.Parse(Line(screen, name).Split('"')[1], CultureInfo.InvariantCulture);
     }
 
     /// <summary>
