@@ -87,6 +87,7 @@ public class RuleTests
         Assert.False(GameMgr.Instance.useFull);
         Assert.Equal(120, car.MaxSpeed);
         GameMgr.Instance.CarFull(true);
+        car.Fuel = 5;
         GameMgr.Instance.CarFull(false);
         Assert.Equal(120, car.MaxSpeed);
     }
