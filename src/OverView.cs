@@ -135,7 +135,7 @@ public class OverView : ViewMono
 		ImgDict [imgCrashed].gameObject.SetActive (false);
 		ImgDict [imgOver].gameObject.SetActive (true);
 		CluAni ();
-		SoundManager.Instance.PlayAudio("Failed");
+		SoundManager.Instance.PlayAudio(MusicName.Failed);
 	}
 
 	/// <summary>
@@ -171,9 +171,9 @@ public class OverView : ViewMono
 			TextDict [txtTitle].text = "COMPLETE";
 			ButtonDict [btnNext].interactable = true;
 			CluAni ();
-			SoundManager.Instance.PlayAudio ("Success");
+			SoundManager.Instance.PlayAudio (MusicName.Success);
 		} else {
-			SoundManager.Instance.PlayAudio ("Failed");
+			SoundManager.Instance.PlayAudio (MusicName.Failed);
 			if (isTimeOver) {
 				ImgDict [imgOver].gameObject.SetActive (true);
 				ImgDict [imgCrashed].gameObject.SetActive (false);
