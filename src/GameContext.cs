@@ -9,8 +9,7 @@ public class GameContext : MonoBehaviour
 
     void Awake()
     {
-        // -1 equals SleepTimeout.NeverSleep, so the screen stays on.
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         // A later copy destroys itself, keeping the first instance as the only one.
         if (gameContext != null)
         {

@@ -91,6 +91,11 @@ namespace UnityEngine
         public static int sleepTimeout;
     }
 
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+    }
+
     public static class Application
     {
         /// <summary>The setting GAME_DATA_DIR points the app's data folder elsewhere.</summary>
