@@ -313,27 +313,26 @@ public class GameMgr {
     }
 
     /// <summary>
-    /// The flag reads inverted: true resumes play by enabling input, GamePlay, the countdown and
-    /// engine audio and showing the HUD; false freezes them all and hides the HUD, which is how
-    /// every win screen is put up.
+    /// isPlaying true resumes by enabling input, GamePlay, the countdown and engine audio and showing
+    /// the HUD; false freezes them all and hides the HUD, which is how every win screen is put up.
     /// </summary>
-    public void GamePause(bool isPause)
+    public void GamePause(bool isPlaying)
     {        
-        InputSystem.inputSystem.enabled = isPause;        
-        GamePlay.Instance.enabled = isPause;
-        GamePlay.Instance.countDown.enabled = isPause;
-        lineCarControl.lineCarAudio.source.enabled = isPause;
+        InputSystem.inputSystem.enabled = isPlaying;        
+        GamePlay.Instance.enabled = isPlaying;
+        GamePlay.Instance.countDown.enabled = isPlaying;
+        lineCarControl.lineCarAudio.source.enabled = isPlaying;
         
         for (int i = 0; i < PoolW.Instance.caraiActive.Count; i++)
         {
-            PoolW.Instance.caraiActive[i].State = isPause;
+            PoolW.Instance.caraiActive[i].State = isPlaying;
         }
         for (int i = 0; i < PoolW.Instance.caraiNoActive.Count; i++)
         {
-            PoolW.Instance.caraiNoActive[i].State = isPause;
+            PoolW.Instance.caraiNoActive[i].State = isPlaying;
         }
 
-        if(isPause)
+        if(isPlaying)
         {
             ViewPresenterMono<GameViewPresenter, GameView>.Instance.ShowPanel();
             ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ShowPanel();
