@@ -23,7 +23,7 @@ public class ProgressTests
 }
 
 /// <summary>
-/// Rules that the jobs rest on, called directly; the preferences live in a data folder of this class's own.
+/// Game rules, called directly; the preferences live in a data folder of this class's own.
 /// </summary>
 public class RuleTests
 {
