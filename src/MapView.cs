@@ -56,10 +56,7 @@ public class MapView : ViewMono
     public string TypeName0;
     public string TypeName1;
 
-    /// <summary>
-    /// Scale applied to unlocked stage icons.
-    /// </summary>
-    private Vector3 v = new Vector3(1.5f, 1.5f, 1.5f);
+    private Vector3 unlockedScale = new Vector3(1.5f, 1.5f, 1.5f);
     public GameObject carContatiner;
     /// <summary>
     /// Drag bounds in imgMaps local space: imgX and imgY are the maxima, imgx and imgy the minima.
@@ -243,7 +240,7 @@ public class MapView : ViewMono
         else
         {
             selectMapImgs[id].sprite = ok;
-            selectMapImgs[id].transform.localScale = v;
+            selectMapImgs[id].transform.localScale = unlockedScale;
         }
     }
 
